@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class SceneSwitch : MonoBehaviour {
+
+
+	public int time;
+	public int scene;
+
+	 void Start(){
+		// Each run of this scene overwrites the saved choice with sound on.
+		PlayerPrefs.SetInt("sounds",1);
+		// After "time" seconds, build index 1 loads.
+		Invoke ("Switch", time);
+	}
+
+
+ void Switch(){
+		Application.LoadLevel (1);
+	}
+
+	void Update(){
+	}
+}
