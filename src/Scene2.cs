@@ -18,6 +18,8 @@ public class Scene2 : MonoBehaviour {
 		Next.transform.DORotate (new Vector3 (0,0,-15), 0.7f, RotateMode.Fast).SetLoops(-1,LoopType.Yoyo);
 		Bag.transform.DOLocalMove (new Vector3 (1.672f, 0.841f, 0), 0.7f, false).SetDelay(0.9f).SetEase (Ease.OutBack);
 		Bowl.transform.DOMove (new Vector3 (-0.164f, -1.213f, 0), 0.7f, false).SetEase (Ease.OutBack).SetDelay(0.5f);
+		Bag.GetComponent<Drag> ().ActionDownEvent += Play_Part;
+		Bag.GetComponent<Drag> ().ActionUpEvent += Stop_Part;
 	}
 
 	public void Play_Part(){
