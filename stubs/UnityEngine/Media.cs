@@ -16,8 +16,7 @@ namespace UnityEngine
 	public enum SpriteMaskInteraction
 	{
 		None,
-		VisibleInsideMask,
-		VisibleOutsideMask
+		VisibleInsideMask
 	}
 
 	public class SpriteRenderer : Component
