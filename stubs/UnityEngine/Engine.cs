@@ -155,11 +155,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>Wakes, enables or disables the behaviours of an object and its children to match
-		/// their active state.</summary>
+		/// their active state (Sync leaves them alone while a scene is built, or outside a scene).</summary>
 		internal static void Refresh (GameObject go)
 		{
-			if (building || !go.inScene || go.destroyed)
-				return;
 			foreach (var b in go.components.OfType<Behaviour> ().ToArray ())
 				b.Sync ();
 			foreach (var t in go.transform.children.ToArray ())
