@@ -104,7 +104,7 @@ namespace UnityEngine
 			foreach (var c in routines.ToArray ())
 				if (!c.owner)
 					routines.Remove (c);
-				else if (c.frame != frame && time >= c.until - 1e-6)
+				else if (c.frame != frame && (c.real ? realTime : time) >= c.until - 1e-6)
 					c.Step ();
 			foreach (var o in doomed.ToArray ())
 				if (o is GameObject g)

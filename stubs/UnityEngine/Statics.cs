@@ -24,6 +24,7 @@ namespace UnityEngine
 		public static bool GetMouseButton (int button) => button == 0 && Engine.button;
 		public static bool GetMouseButtonDown (int button) => button == 0 && Engine.button && !Engine.buttonBefore;
 		public static bool GetKey (KeyCode key) => Engine.keys.Contains (key);
+		public static bool GetKeyDown (KeyCode key) => Engine.keys.Contains (key) && !Engine.keysBefore.Contains (key);
 		public static bool GetKeyUp (KeyCode key) => !Engine.keys.Contains (key) && Engine.keysBefore.Contains (key);
 	}
 
