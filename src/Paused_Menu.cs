@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 /// <summary>
 /// Pause panel. Each action ends in _delay, which hides it, clears "pause" and restores a time
@@ -35,7 +36,15 @@ public class Paused_Menu : MonoBehaviour
 	void PanelOff ()
 	{
 		Debug.LogError ("cross button + resume");
-		Invoke ("_delay", .2f);
+		StartCoroutine (Realtime (.2f, _delay));
+	}
+	
+	// Invoke waits in scaled time, which stands still while the game is paused with time scale 0,
+	// so the panel's own delays wait in real time.
+	IEnumerator Realtime (float time, System.Action action)
+	{
+		yield return new WaitForSecondsRealtime (time);
+		action ();
 	}
 	
 	void _delay ()
@@ -64,9 +73,9 @@ public class Paused_Menu : MonoBehaviour
 	void Home_Fun ()
 	{
 		Debug.Log ("Go to the Home Screen (MainMenu)");
-		// _delay at 0.2 s runs before the load at 1 s, so time scale is back to 1 when the scene
-		// changes.
-		Invoke("_delay", .2f);
+		// _delay runs 0.2 s after the click in real time and restores time scale 1; the load
+		// follows after 1 s of game time, so time scale is back to 1 when the scene changes.
+		StartCoroutine (Realtime (.2f, _delay));
 		Invoke("gotohome", 1);
 	}	
 	void gotohome(){
@@ -76,7 +85,7 @@ public class Paused_Menu : MonoBehaviour
 	void Back_Fun ()
 	{
 		Debug.Log ("Go to the Previous Page ");
-		Invoke("_delay", .2f);
+		StartCoroutine (Realtime (.2f, _delay));
 		Invoke("myBackBtn", 1);
 	}
 	void myBackBtn(){
@@ -86,7 +95,7 @@ public class Paused_Menu : MonoBehaviour
 	void Restart_Fun ()
 	{
 		Debug.Log ("Reload the Current Scene ");
-		Invoke("_delay", .2f);
+		StartCoroutine (Realtime (.2f, _delay));
 		Invoke("myrestartBtn", 1);
 	}	
 	void myrestartBtn(){
@@ -101,7 +110,7 @@ public class Paused_Menu : MonoBehaviour
 	
 	void More_Page ()
 	{
-		Invoke("gotomorepage",.5f);
+		StartCoroutine (Realtime (.5f, gotomorepage));
 	}
 	
 	void gotomorepage(){

@@ -141,9 +141,10 @@ public class MenuTests : Play
 		Engine.Load (3);
 		Do ("wait 0.1", "click Pause");
 		Assert.True (Get ("Pause_Panel").activeSelf);
+		// While paused, with time scale 0, the panel's delays still run, in real time.
 		PlayerPrefs.SetInt ("pause", 1);
-		Time.timeScale = 0.5f;
-		Do ("click P_Resume", "wait 0.3");
+		Time.timeScale = 0;
+		Do ("click P_Resume", "wait 0.1");
 		Assert.True (Get ("Pause_Panel").activeSelf);
 		Do ("wait 0.2");
 		Assert.False (Get ("Pause_Panel").activeSelf);
@@ -159,10 +160,14 @@ public class MenuTests : Play
 		Assert.Equal (1, PlayerPrefs.GetInt ("sounds"));
 		Assert.True (!Get ("P_SoundOn").activeSelf && Get ("P_SoundOff").activeSelf);
 
+		Time.timeScale = 0;
 		Do ("click P_Rate", "click P_More", "wait 0.6");
 		Assert.Equal (1, PlayerPrefs.GetInt ("RateUs"));
 		Assert.Contains ("open " + AdsIds.appId, output.ToString ());
 		Assert.Contains ("open " + AdsIds.moreGames, output.ToString ());
+		// Game time starts again 0.2 s after the click, and the load comes 1 s of game time later.
+		Do ("click P_Home", "wait 1.3");
+		Assert.Equal (1, Application.loadedLevel);
 	}
 
 	[Theory]
