@@ -9,13 +9,13 @@ public class SceneSwitch : MonoBehaviour {
 	 void Start(){
 		// Each run of this scene overwrites the saved choice with sound on.
 		PlayerPrefs.SetInt("sounds",1);
-		// After "time" seconds, build index 1 loads.
+		// After "time" seconds, build index "scene" loads.
 		Invoke ("Switch", time);
 	}
 
 
  void Switch(){
-		Application.LoadLevel (1);
+		Application.LoadLevel (scene);
 	}
 
 	void Update(){

@@ -19,6 +19,12 @@ public class MenuTests : Play
 		Do ("wait 4", "click Play", "wait 0.6");
 		Assert.Equal (2, Application.loadedLevel);
 		Assert.True (Playing ("Music"));
+
+		// The splash loads the scene that its field names.
+		Engine.Load (0);
+		Get ("SceneSwitch").GetComponent<SceneSwitch> ().scene = 3;
+		Do ("wait 2.1");
+		Assert.Equal (3, Application.loadedLevel);
 	}
 
 	[Fact]
