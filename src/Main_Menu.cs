@@ -53,8 +53,8 @@ public class Main_Menu : MonoBehaviour {
 	}
 
 	void Update () {
-		// GetKey fires every frame while Escape is held.
-		if (Input.GetKey (KeyCode.Escape)) {
+		// GetKeyDown fires once per press, so a press still held from the scene before doesn't quit.
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			Application.Quit ();
 		}
 	}

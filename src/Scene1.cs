@@ -205,7 +205,7 @@ public class Scene1 : MonoBehaviour {
 	}
 
 	void Update(){
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			SceneManager.LoadScene (1);
 		}
 		// Setting Count to 8 keeps the mixer move from being queued again on every later frame.

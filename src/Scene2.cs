@@ -72,7 +72,7 @@ public class Scene2 : MonoBehaviour {
 
 
 	void Update(){
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			SceneManager.LoadScene (2);
 		}
 		// Flag set from another component; it is cleared on the same frame so one fill starts only

@@ -129,7 +129,7 @@ public class Scene3 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// On Android the Back key arrives as Escape. This returns to build index 3.
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			SceneManager.LoadScene (3);
 		}
 	}

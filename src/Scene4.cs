@@ -51,7 +51,7 @@ public class Scene4 : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			SceneManager.LoadScene (4);
 		}
 

@@ -118,7 +118,7 @@ public class Scene5 : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
                 SceneManager.LoadScene(5);
         }
         

@@ -177,8 +177,13 @@ public class BakingTests : Play
 	public void Escape_InABakingStepGoesBackOneScene (int scene)
 	{
 		Engine.Load (scene);
-		Do ("wait 0.1", "key Escape");
+		Do ("wait 0.1");
+		// A press held over several frames, across the load, still goes back only one scene.
+		Engine.keys.Add (KeyCode.Escape);
+		Do ("wait 0.1");
+		Engine.keys.Clear ();
 		Assert.Equal (scene - 1, Application.loadedLevel);
+		Assert.False (Engine.quit);
 	}
 
 	/// <summary>Opens Decorate with the frosting picks that Frost leaves behind.</summary>
