@@ -115,6 +115,7 @@ public class MainMenuButton : MonoBehaviour
 	public void HideAllPanel ()
 	{
 		DialgouOpen = false;
+		PlayerPrefs.SetInt("escbtn", 0);
 		EnableAllButons ();
 		ExistPanel.SetActive (false);
 		this.RateUs.SetActive (false);
