@@ -15,6 +15,8 @@ public class Scene6 : MonoBehaviour
     private GameObject MyObj;
     private bool Create_One;
     private int Select_One;
+    // The tier of the stripe or front in flight; Click_Next may move Select_One on before it lands.
+    private int Jump_One;
     private bool One,Two,Three;
     private int Creams;
     private bool Create_Cream;
@@ -146,6 +148,7 @@ public class Scene6 : MonoBehaviour
                     MyObj.transform.DOScale(new Vector3(0.67f,0.67f,0f), 0.5f).SetEase(Ease.Linear);
                     MyObj.transform.SetParent(GameObject.Find("Line3").transform);
                 }
+                Jump_One = Select_One;
                 Create_One = true;
                 GameObject.Find("Click_S2").GetComponent<AudioSource>().Play();
             }
@@ -157,7 +160,7 @@ public class Scene6 : MonoBehaviour
     /// </summary>
     void DoFalse1()
     {
-        if(Select_One==1)
+        if(Jump_One==1)
         {
             MyObj.GetComponent<SpriteRenderer>().sortingOrder=7;
             for (int i = 0; i < GameObject.Find("Line1").transform.childCount-1; i++)
@@ -172,7 +175,7 @@ public class Scene6 : MonoBehaviour
                 Do_One = true;
             }
         }
-        else if(Select_One==2)
+        else if(Jump_One==2)
         {
              MyObj.GetComponent<SpriteRenderer>().sortingOrder=9;
              for (int i = 0; i < GameObject.Find("Line2").transform.childCount-1; i++)
@@ -181,7 +184,7 @@ public class Scene6 : MonoBehaviour
             }
             Do_Two  = false;
         }
-        else if(Select_One==3)
+        else if(Jump_One==3)
         {
             MyObj.GetComponent<SpriteRenderer>().sortingOrder=11;
              for (int i = 0; i < GameObject.Find("Line3").transform.childCount-1; i++)
@@ -249,6 +252,7 @@ public class Scene6 : MonoBehaviour
                     MyObj.transform.DOScale(new Vector3(0.67f,0.7f,0f), 0.5f).SetEase(Ease.Linear);
                     MyObj.transform.SetParent(GameObject.Find("Frnt3").transform);
                 }
+                Jump_One = Select_One;
                 Create_One = true;
                 GameObject.Find("Click_S2").GetComponent<AudioSource>().Play();
             }
@@ -260,7 +264,7 @@ public class Scene6 : MonoBehaviour
     /// </summary>
     void DoFalse2()
     {
-        if(Select_One==1)
+        if(Jump_One==1)
         {
             MyObj.GetComponent<SpriteRenderer>().sortingOrder=6;
              for (int i = 0; i < GameObject.Find("Frnt1").transform.childCount-1; i++)
@@ -271,7 +275,7 @@ public class Scene6 : MonoBehaviour
             // again.
             Next.transform.DOMove(new Vector3(3.87f,2.17f,0), 0.5f).SetEase(Ease.OutBack);
         }
-        else if(Select_One==2)
+        else if(Jump_One==2)
         {
             MyObj.GetComponent<SpriteRenderer>().sortingOrder=8;
               for (int i = 0; i < GameObject.Find("Frnt2").transform.childCount-1; i++)
@@ -280,7 +284,7 @@ public class Scene6 : MonoBehaviour
             }
             Do_Three  = false;
         }
-        else if(Select_One==3)
+        else if(Jump_One==3)
         {
             MyObj.GetComponent<SpriteRenderer>().sortingOrder=10;
              for (int i = 0; i < GameObject.Find("Frnt3").transform.childCount-1; i++)
