@@ -27,6 +27,11 @@ public class Toggle_Sprite : MonoBehaviour {
 		StartCoroutine( Toggle());
 	}
 	
+	void OnDisable(){
+		// Else the toggle would run on while disabled, beside the one that the next OnEnable starts.
+		StopAllCoroutines();
+	}
+	
 	public IEnumerator Toggle(){
 		
 		
