@@ -330,16 +330,17 @@ public class Scene6 : MonoBehaviour
     }
     /// <summary>
     /// Create_One does not guard creams, and no callback deletes older ones, so every tap adds
-    /// another cream on top under "Creams".
+    /// another cream on top under "Creams". The cream keeps out of MyObj, which a candle in flight
+    /// still needs for DoFalse3.
     /// </summary>
     public void Click_Cream(int cream)
     {
         Ray re = Camera.main.ScreenPointToRay(Input.mousePosition);
         Position = new Vector3(re.origin.x,re.origin.y,0f);
-        MyObj=Instantiate(Cream[cream-1],Position,Quaternion.identity);
-        MyObj.transform.DOJump(new Vector3(0.065651f,1.32f,0f), 2f, 1, 0.5f);
-        MyObj.transform.DOScale(new Vector3(1f,1f,0f), 0.5f).SetEase(Ease.Linear);
-        MyObj.transform.SetParent(GameObject.Find("Creams").transform);
+        GameObject go=Instantiate(Cream[cream-1],Position,Quaternion.identity);
+        go.transform.DOJump(new Vector3(0.065651f,1.32f,0f), 2f, 1, 0.5f);
+        go.transform.DOScale(new Vector3(1f,1f,0f), 0.5f).SetEase(Ease.Linear);
+        go.transform.SetParent(GameObject.Find("Creams").transform);
         GameObject.Find("Click_S2").GetComponent<AudioSource>().Play();
         Do_Cream = false;
 

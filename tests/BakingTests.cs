@@ -125,8 +125,10 @@ public class BakingTests : Play
 		Do ("click Next", "wait 0.3", "click Button3", "click Front_1", "wait 0.6");
 		for (int tier = 2; tier < 4; tier++)
 			Do ("click Next", "wait 0.3", "click Button2", "click Stripe_2", "wait 0.6", "click Button3", "click Front_2", "wait 0.6");
-		Do ("click Next", "wait 0.3", "click Button4", "click Candle_1", "wait 0.6", "click Candle_2", "wait 0.6");
+		Do ("click Next", "wait 0.3", "click Button4", "click Candle_1", "wait 0.6", "click Candle_2");
 		Do ("click Button5", "click Cream_1", "wait 0.6", "click Cream_2", "wait 0.6");
+		Assert.Equal (14, Get ("Candle").transform.GetChild (0).GetComponent<SpriteRenderer> ().sortingOrder);
+		Assert.Equal (0, Get ("Creams").transform.GetChild (0).GetComponent<SpriteRenderer> ().sortingOrder);
 		foreach (var holder in new [] { "Base", "Line1", "Line2", "Line3", "Frnt1", "Frnt2", "Frnt3", "Candle" })
 			Assert.Equal (1, Get (holder).transform.childCount);
 		Assert.Equal ("CandleSp2(Clone)", Get ("Candle").transform.GetChild (0).name);
