@@ -43,13 +43,13 @@ public class Main_Menu : MonoBehaviour {
 	IEnumerator More1 () {
 		GameObject.Find ("Click_S").GetComponent<AudioSource> ().Play ();
 		yield return new WaitForSeconds (0.5f);
-		Application.OpenURL("https://play.google.com/store/search?q=examplestudio&hl=en");
+		Application.OpenURL(AdsIds.moreGames);
 	}
 
 	IEnumerator Policy () {
 		GameObject.Find ("Click_S").GetComponent<AudioSource> ().Play ();
 		yield return new WaitForSeconds (0.5f);
-		Application.OpenURL("http://studio.example/privacy_policy.html");
+		Application.OpenURL(AdsIds.PrivacyPolicy);
 	}
 
 	void Update () {

@@ -455,7 +455,7 @@ public class Scene6 : MonoBehaviour
     {
         GameObject.Find("Click_S").GetComponent<AudioSource>().Play();
         yield return new WaitForSeconds(0.5f);
-        Application.OpenURL("https://play.google.com/store/apps/details?id=com.telbetec.wedding.cake.maker");
+        Application.OpenURL(AdsIds.appId);
     }
     // Update is called once per frame
     void Update()
