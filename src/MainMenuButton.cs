@@ -22,7 +22,7 @@ public class MainMenuButton : MonoBehaviour
 	[SerializeField]
 	Sprite soundOff;
 
-	bool DialgouOpen;
+	bool DialogOpen;
 
 	void Awake ()
 	{
@@ -42,7 +42,7 @@ public class MainMenuButton : MonoBehaviour
 	{
 
 		if (Input.GetKeyUp (KeyCode.Escape)) {
-			if (!DialgouOpen) {
+			if (!DialogOpen) {
 				// While no dialog is open, Escape acts only in build index 1.
 				if(Application.loadedLevel == 1)
 				{
@@ -82,7 +82,7 @@ public class MainMenuButton : MonoBehaviour
 
 	public void ExitPanelShow ()
 	{
-		DialgouOpen = true;
+		DialogOpen = true;
 		DisableAllButtons ();
 
 		ExistPanel.SetActive (true);
@@ -91,7 +91,7 @@ public class MainMenuButton : MonoBehaviour
 
 	public void InAppBuyShow ()
 	{
-		DialgouOpen = true;
+		DialogOpen = true;
 		DisableAllButtons ();
 		ExistPanel.SetActive (false);
 		this.RateUs.SetActive (false);
@@ -99,7 +99,7 @@ public class MainMenuButton : MonoBehaviour
 	
 	public void RateUsShow ()
 	{
-		DialgouOpen = true;
+		DialogOpen = true;
 		DisableAllButtons ();
 		ExistPanel.SetActive (false);
 		this.RateUs.SetActive (true);
@@ -114,7 +114,7 @@ public class MainMenuButton : MonoBehaviour
 
 	public void HideAllPanel ()
 	{
-		DialgouOpen = false;
+		DialogOpen = false;
 		PlayerPrefs.SetInt("escbtn", 0);
 		EnableAllButons ();
 		ExistPanel.SetActive (false);
