@@ -84,8 +84,8 @@ public class Scene6 : MonoBehaviour
     {
         // With an orthographic camera, the ray's origin gives the pointer's world x and y, which
         // is used as the spawn point.
-        Ray re = Camera.main.ScreenPointToRay(Input.mousePosition);
-        Position = new Vector3(re.origin.x,re.origin.y,0f);
+        Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+        Position = new Vector3(ray.origin.x,ray.origin.y,0f);
         if(!Create_One)
         {
             MyObj=Instantiate(BaseSp[Base-1],Position,Quaternion.identity);
@@ -123,8 +123,8 @@ public class Scene6 : MonoBehaviour
     {
         if(Select_One>0)
         {
-            Ray re = Camera.main.ScreenPointToRay(Input.mousePosition);
-            Position = new Vector3(re.origin.x,re.origin.y,0f);
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            Position = new Vector3(ray.origin.x,ray.origin.y,0f);
             if(!Create_One)
             {
                 if(Select_One==1)
@@ -201,13 +201,13 @@ public class Scene6 : MonoBehaviour
     /// Records the active tier and leaves only its One/Two/Three flag false. Any other value clears
     /// all three flags.
     /// </summary>
-    void Check_One(int slect)
+    void Check_One(int select)
     {
-        Select_One = slect;
+        Select_One = select;
         One = true;
         Two = true;
         Three = true;
-        switch(slect)
+        switch(select)
         {
             case 1:
                 One = false;
@@ -227,8 +227,8 @@ public class Scene6 : MonoBehaviour
     {
         if(Select_One>0)
         {
-            Ray re = Camera.main.ScreenPointToRay(Input.mousePosition);
-            Position = new Vector3(re.origin.x,re.origin.y,0f);
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            Position = new Vector3(ray.origin.x,ray.origin.y,0f);
             if(!Create_One)
             {
                 if(Select_One==1)
@@ -305,8 +305,8 @@ public class Scene6 : MonoBehaviour
     {
         if(!Create_One)
         {
-            Ray re = Camera.main.ScreenPointToRay(Input.mousePosition);
-            Position = new Vector3(re.origin.x,re.origin.y,0f);
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            Position = new Vector3(ray.origin.x,ray.origin.y,0f);
             MyObj=Instantiate(Candles[Candle-1],Position,Quaternion.identity);
             MyObj.transform.DOJump(new Vector3(0.065651f,2.099607f,0f), 2f, 1, 0.5f).OnComplete(DoFalse3);
             MyObj.transform.DOScale(new Vector3(1f,1f,0f), 0.5f).SetEase(Ease.Linear);
@@ -335,8 +335,8 @@ public class Scene6 : MonoBehaviour
     /// </summary>
     public void Click_Cream(int cream)
     {
-        Ray re = Camera.main.ScreenPointToRay(Input.mousePosition);
-        Position = new Vector3(re.origin.x,re.origin.y,0f);
+        Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+        Position = new Vector3(ray.origin.x,ray.origin.y,0f);
         GameObject go=Instantiate(Cream[cream-1],Position,Quaternion.identity);
         go.transform.DOJump(new Vector3(0.065651f,1.32f,0f), 2f, 1, 0.5f);
         go.transform.DOScale(new Vector3(1f,1f,0f), 0.5f).SetEase(Ease.Linear);
@@ -491,11 +491,11 @@ public class Scene6 : MonoBehaviour
         }
         if (Input.GetMouseButtonDown(0))
         {
-            Ray cast = Camera.main.ScreenPointToRay(Input.mousePosition);
-            Position = new Vector3(cast.origin.x,cast.origin.y,0f);
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            Position = new Vector3(ray.origin.x,ray.origin.y,0f);
             // Taps count only inside this world-space box around the cake, for example x=0, y=1
             // counts and x=3 does not.
-            if(cast.origin.x>-1.88f && cast.origin.x<2.08f && cast.origin.y>-1.52f && cast.origin.y<3.15f)
+            if(ray.origin.x>-1.88f && ray.origin.x<2.08f && ray.origin.y>-1.52f && ray.origin.y<3.15f)
             {
                 // Eat_It starts true and is set false only in the last step of Click_Next, so
                 // eating works only after the cake is finished.
